@@ -33,6 +33,7 @@ public class newpause : MonoBehaviour {
 	{
 		AdmobScript.instance.ShowInterstital();
 		loadingimg.SetActive (true);
+		Time.timeScale = 1;
 
 		// Reloads the scene now loaded, restarting the level.
 		SceneManager.LoadScene (Application.loadedLevel);

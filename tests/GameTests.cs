@@ -109,6 +109,8 @@ public class GameTests {
 		Run ("click resumebtn", "wait 0.5");
 		Assert.True (Object.FindObjectOfType<Hotelfinallparking> ().parkingimage.fillAmount > 0);
 		Assert.Contains ("scene MainMenu loaded", Run ("click menu"));
+		Assert.Contains ("complete panel shown", Run ("load Parking", "click pausebtn", "click Restartbtn", "enter sitcar", "wait 8"));
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]
