@@ -10,6 +10,7 @@ public class Hotelfinallparking : MonoBehaviour {
    public Image parkingimage;
 
    private bool Isfinalparking;
+	private bool Iscomplete;
 
    public GameObject car1;
    public GameObject car2;
@@ -70,8 +71,9 @@ public class Hotelfinallparking : MonoBehaviour {
 			// exit.
 			parkingimage.enabled = false;
 			gameObject.transform.Find("parking path").gameObject.SetActive(false);
-			// Runs every frame while full, so ShowgameComplete may be scheduled many times.
-			Invoke("ShowgameComplete", 6f);
+			// Scheduled once, on the first frame the fill is full.
+			if (!Iscomplete) Invoke("ShowgameComplete", 6f);
+			Iscomplete = true;
 		}
 
 
@@ -94,7 +96,8 @@ public class Hotelfinallparking : MonoBehaviour {
 
 	void OnTriggerExit(Collider other)
 	{
-		// Any collider leaving resets progress, even one without the car tag.
+		// Only the tagged car leaving resets progress.
+		if (!other.gameObject.GetComponentInChildren<Collider>().tag.Equals("sitcar")) return;
 		Isfinalparking = false;
 		parkingimage.fillAmount = 0;
 		parkingimage.enabled = false;

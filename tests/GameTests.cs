@@ -73,6 +73,8 @@ public class GameTests {
 		Assert.False (Object.FindObjectOfType<VehicleCameraController> ().smoothFollowSettings.followVelocity);
 		Assert.DoesNotContain ("complete panel", Run ("wait 5.5"));
 		Assert.Contains ("complete panel shown", Run ("wait 0.6"));
+		GameObject.Find ("complete panel").SetActive (false);
+		Assert.DoesNotContain ("complete panel", Run ("wait 1"));
 	}
 
 	[Fact]
