@@ -31,7 +31,7 @@ public class Hotelfinallparking : MonoBehaviour {
 
 			// Fills at one unit per second, so the car must stay inside about one second from
 			// empty.
-			parkingimage.fillAmount += Time.deltaTime*1;
+			parkingimage.fillAmount += Time.deltaTime;
 		}
 
 		// The first branch only adds while below 1, so this exact check can miss if a frame

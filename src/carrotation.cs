@@ -8,6 +8,6 @@ public class carrotation : MonoBehaviour {
 	void Update ()
 	{
 		// Turns movingspeed degrees each frame, so spin rate follows frame rate.
-		transform.Rotate (0,1*movingspeed,0);
+		transform.Rotate (0,movingspeed,0);
 	}
 }
