@@ -18,7 +18,7 @@ public class LoadingSync : MonoBehaviour {
 	IEnumerator LoadingAsync(){
 
 		yield return new WaitForSeconds(4.5f);
-		AsyncOperation Operation = SceneManager.LoadSceneAsync ("MainMenu");
+		SceneManager.LoadSceneAsync ("MainMenu");
 	}
 
 }
