@@ -7,7 +7,7 @@ public class LevelSelectionScriptScroll : MonoBehaviour {
 	void Start () {
 		Time.timeScale = 1;
 
-		int x=PlayerPrefs.GetInt ("totalLevels", 1);
+		int totalLevels=PlayerPrefs.GetInt ("totalLevels", 1);
 	}
 
 	/// <summary>
