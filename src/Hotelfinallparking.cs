@@ -34,8 +34,7 @@ public class Hotelfinallparking : MonoBehaviour {
 			parkingimage.fillAmount += Time.deltaTime;
 		}
 
-		// The first branch only adds while below 1, so this exact check can miss if a frame
-		// overshoots past 1.
+		// fillAmount is clamped to 1, so the fill rests at exactly 1 once full.
 		if (parkingimage.fillAmount == 1 && Isfinalparking)
 		{
 
@@ -80,7 +79,8 @@ public class Hotelfinallparking : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other)
 	{
-		// Tests only the first collider found in children, not the entering collider itself.
+		// Tests the first collider on the entering object or its children, which need not be the
+		// entering collider itself.
 		if (other.gameObject.GetComponentInChildren<Collider>().tag.Equals("sitcar")) {
 
 			parkingimage.enabled = true;
